@@ -81,7 +81,7 @@ public class Knapsack : MonoBehaviour
         isClick = false;
         foreach (var item in itemList)
         {
-            Destroy(item);
+            Destroy(item.gameObject);
         }
         itemList.Clear();
     }
