@@ -105,6 +105,10 @@ public static class Program
     {
         if (!t.gameObject.activeSelf)
         {
+            if (depth == 0)
+            {
+                EngineHost.Output.WriteLine(t.name + " (not shown)");
+            }
             return;
         }
         var line = new string(' ', depth * 2) + t.name;

@@ -52,9 +52,16 @@ public static class AndroidSDKUtility
 
 public static class GDTAdsMgr
 {
-    static readonly Listener listener = new Listener();
+    static Listener listener = new Listener();
     static bool sdkStarted;
     static Action rewardDone;
+
+    // The application's process ends, and the SDK's state with it.
+    internal static void Quit()
+    {
+        listener = new Listener();
+        sdkStarted = false;
+    }
 
     public static void InitSdk()
     {

@@ -53,6 +53,39 @@ public abstract class Play : IDisposable
         return output.ToString();
     }
 
+    protected void Give(params int[] ids)
+    {
+        foreach (var id in ids)
+        {
+            Knapsack.Instance.GetItemByID(id);
+        }
+    }
+
+    /// <summary>
+    /// Cycles the knapsack up to the item and selects it.
+    /// </summary>
+    protected void Equip(int id)
+    {
+        for (int i = 0; i < 10 && Current() != id; i++)
+        {
+            Do("click Canvas/Knapsack/Up");
+        }
+        Do("click Canvas/Knapsack/Equip");
+    }
+
+    protected int Current()
+    {
+        var slots = Go("Canvas/Knapsack/ItemBg").transform;
+        for (int i = 0; i < slots.childCount; i++)
+        {
+            if (slots.GetChild(i).gameObject.activeSelf)
+            {
+                return slots.GetChild(i).GetComponent<ItemUI>().id;
+            }
+        }
+        return 0;
+    }
+
     protected GameObject Go(string path)
     {
         return EngineHost.Find(path).gameObject;
