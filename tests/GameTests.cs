@@ -52,4 +52,117 @@ public class GameTests : Play
         ScenesManager.Instance.ChangeScene("s4");
         Assert.True(Shown(G + "s4/Radio/Song1") && Shown(G + "s4/Num4") && !Shown(G + "s4/Radio/Song0"));
     }
+
+    [Fact]
+    public void ScenesChangeBehindTheBlackMaskAndHomeOpensTheSystemPanel()
+    {
+        Do("click Canvas/StartPanel/NewGame", "click " + G + "s1/ToS3");
+        Assert.True(Shown(G + "s3") && !Shown(G + "s1"));
+        Assert.True(Get<CanvasGroup>("Canvas/BlackMask").alpha > 0.9f);
+        Do("wait 0.5");
+        Assert.Equal(0, Get<CanvasGroup>("Canvas/BlackMask").alpha);
+        ScenesManager.Instance.ChangeScene("");
+        Assert.True(Shown(G + "s3"));
+        Do("click " + G + "Home");
+        Assert.True(Get<CanvasGroup>("Canvas/SystemPanel").alpha == 1 && !Shown(G + "s3"));
+        Do("click Canvas/SystemPanel/Continue");
+        Assert.True(Get<CanvasGroup>("Canvas/SystemPanel").alpha == 0 && Shown(G + "s3"));
+    }
+
+    [Fact]
+    public void KnapsackAddsCyclesSelectsUsesAndSavesItems()
+    {
+        Do("click Canvas/StartPanel/NewGame", "click " + G + "s1/CupPick");
+        Assert.Equal("Empty cup", Get<Text>("Canvas/Knapsack/NameText").text);
+        Assert.Equal("cup", Get<Image>("Canvas/Knapsack/ItemBg/ItemUI(Clone)").sprite.name);
+        Do("wait 2");
+        Assert.False(Shown("Canvas/Knapsack/NameText"));
+        Give(1001, 1004);
+        Assert.Equal("1007,1001,1004,", PlayerPrefs.GetString("Itemlist"));
+        Do("click Canvas/Knapsack/Down");
+        Assert.Equal(1007, Current());
+        Do("click Canvas/Knapsack/Up");
+        Assert.Equal(1004, Current());
+        Do("click Canvas/Knapsack/Equip");
+        var slot = Go("Canvas/Knapsack/ItemBg").transform.GetChild(2).GetComponent<Image>();
+        Assert.Equal(0.2f, slot.color.r);
+        Assert.True(Knapsack.Instance.UserItem(1004) && !Knapsack.Instance.UserItem(1001));
+        Do("click Canvas/Knapsack/Equip");
+        Assert.Equal(1f, slot.color.r);
+        Assert.False(Knapsack.Instance.UserAndDestory(1004));
+        Do("click Canvas/Knapsack/Equip");
+        Assert.True(Knapsack.Instance.UserAndDestory(1004));
+        Assert.Equal(1007, Current());
+        Assert.Equal("1007,1001,", PlayerPrefs.GetString("Itemlist"));
+        Do("key K");
+        Assert.Equal("", PlayerPrefs.GetString("Itemlist"));
+        Assert.Equal(0, PlayerPrefs.GetInt("hasSave"));
+    }
+
+    [Fact]
+    public void DoorIsBlockedByTheBattenRattlesWithoutTheKeyAndOpensWithIt()
+    {
+        Do("click Canvas/StartPanel/NewGame");
+        Give(1002, 1007);
+        Equip(1002);
+        Assert.Equal("", Said("click " + G + "s1/Door"));
+        Do("click " + G + "s1/Batten");
+        Equip(1007);
+        Assert.Contains("sound: mistake", Said("click " + G + "s1/Door"));
+        Assert.Equal("The door is locked.", Get<Text>("Canvas/Dialog/Text").text);
+        Do("wait 0.06");
+        Assert.NotEqual(0, Go(G + "s1/Door/Handle").transform.rotation.eulerAngles.z);
+        Do("wait 0.2");
+        Assert.Equal(0, Go(G + "s1/Door/Handle").transform.rotation.eulerAngles.z);
+        Equip(1002);
+        Assert.Contains("sound: open", Said("click " + G + "s1/Door"));
+        Assert.True(Shown(G + "s1/DoorOpen"));
+        Assert.Equal(1, PlayerPrefs.GetInt("TriggerDoor1002"));
+    }
+
+    [Fact]
+    public void CodeBoxDigitsWrapAndOnlyTheRightCodeOpens()
+    {
+        Do("click Canvas/StartPanel/NewGame");
+        for (int i = 0; i < 10; i++)
+        {
+            Do("click " + G + "s1/CodeBox/Digit0");
+        }
+        Assert.Equal("0", Get<Text>(G + "s1/CodeBox/Digit0/Text").text);
+        Do("click " + G + "s1/CodeBox/Digit0", "click " + G + "s1/CodeBox/Check");
+        Assert.False(Shown(G + "s1/KeyPick"));
+        for (int i = 0; i < 24; i++)
+        {
+            Do("click " + G + "s1/CodeBox/Digit" + (i < 9 ? 1 : i < 17 ? 2 : 3));
+        }
+        var said = Said("click " + G + "s1/CodeBox/Check");
+        Assert.Contains("sound: open", said);
+        Assert.Contains("ad: interstitial shown", said);
+        Assert.True(Shown(G + "s1/KeyPick"));
+        Assert.Equal(1, PlayerPrefs.GetInt("TriggerCodeBox0"));
+    }
+
+    [Fact]
+    public void ClockHandsCoolDownDigitsWrapAndTheRightTimeOpensASecondLater()
+    {
+        Do("click Canvas/StartPanel/NewGame", "click " + G + "s1/ToS3", "click " + G + "s3/Clock/Hour");
+        Assert.Equal(0, Get<HorologeNumberBox>(G + "s3/Clock").hourNum);
+        for (int i = 0; i < 10; i++)
+        {
+            Do("wait 0.25", "click " + G + "s3/Clock/" + (i < 4 ? "Hour" : "Minute"), "click " + G + "s3/Clock/Hour");
+        }
+        foreach (var digit in new[] { 0, 0, 0, 1, 1, 2, 2, 2, 2 })
+        {
+            Do("click " + G + "s3/Clock/Num" + digit);
+        }
+        Assert.Equal("1", Get<Text>(G + "s3/Clock/Num0/Text").text);
+        Assert.Equal("0", Get<Text>(G + "s3/Clock/Num2/Text").text);
+        Assert.Equal(180, Go(G + "s3/Clock/Minute").transform.rotation.eulerAngles.z, 1);
+        Do("click " + G + "s3/Clock/Num2", "click " + G + "s3/Clock/Num2", "click " + G + "s3/Clock/Num2");
+        Do("click " + G + "s3/Clock/Num3", "click " + G + "s3/Clock/Num3", "click " + G + "s3/Clock/Num3", "click " + G + "s3/Clock/Num3", "wait 0.9");
+        Assert.False(Shown(G + "s3/GlassPick"));
+        Do("wait 0.2");
+        Assert.True(Shown(G + "s3/GlassPick"));
+        Assert.Equal(1, PlayerPrefs.GetInt("TriggerClock0"));
+    }
 }
