@@ -165,4 +165,104 @@ public class GameTests : Play
         Assert.True(Shown(G + "s3/GlassPick"));
         Assert.Equal(1, PlayerPrefs.GetInt("TriggerClock0"));
     }
+
+    [Fact]
+    public void PlateTakesCandleFlameAndGlassInOrderThenGivesTheGlassBack()
+    {
+        Do("click Canvas/StartPanel/NewGame", "click " + G + "s1/ToS3");
+        bool told = false;
+        PlateTrigger.Instance.OnPutGlass += () => told = true;
+        Give(1005, 1004, 1010);
+        Equip(1005);
+        Do("click " + G + "s3/Plate");
+        Assert.False(Shown(G + "s3/Plate/candle/candleClose"));
+        Equip(1004);
+        Do("click " + G + "s3/Plate");
+        Assert.True(Shown(G + "s3/Plate/candle/candleClose"));
+        Assert.Equal("Light the candle on the plate.", Get<Text>("Canvas/Tips").text);
+        Equip(1005);
+        Assert.Contains("sound: 惊悚音效", Said("click " + G + "s3/Plate"));
+        Assert.True(Shown(G + "s3/Plate/candle/candleOpen") && Shown(G + "s3/DarkShadow3"));
+        Assert.Contains("input is blocked", Said("click " + G + "s3/Cover"));
+        Assert.Contains("sound: 玻璃碎裂", Said("wait 1"));
+        Assert.True(Shown(G + "s3/Num6"));
+        Assert.DoesNotContain("blocked", Said("click " + G + "s3/Cover"));
+        Equip(1010);
+        Do("click " + G + "s3/Plate");
+        Assert.True(Shown(G + "s3/Plate/glass") && PlateTrigger.Instance.isComplete && told);
+        Assert.Equal("Look at the wall in the dark.", Get<Text>("Canvas/Tips").text);
+        Assert.Equal("11", PlayerPrefs.GetString("TriggerPlate0"));
+        told = false;
+        Do("click " + G + "s3/Plate", "wait 0.3");
+        Assert.True(Current() == 1010 && !PlateTrigger.Instance.isComplete && told);
+        Assert.True(Go(G + "s3/Plate/glass").transform.localScale.x < 1);
+        Do("wait 0.3");
+        Assert.False(Shown(G + "s3/Plate/glass"));
+    }
+
+    [Fact]
+    public void PotScaresOnceThenTogglesValveAndWater()
+    {
+        Do("click Canvas/StartPanel/NewGame");
+        ScenesManager.Instance.ChangeScene("s2");
+        Assert.Contains("sound: 惊悚音效", Said("click " + G + "s2/Pot"));
+        Assert.True(Shown(G + "s2/Blood") && Shown(G + "s2/Pot/ValveOpen"));
+        Assert.Contains("input is blocked", Said("wait 1.9", "click " + G + "s2/ToS1"));
+        Do("wait 0.2");
+        Assert.True(Shown(G + "s4/Num4") && Shown(G + "s4/Water") && !Shown(G + "s2"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Pot"));
+        ScenesManager.Instance.ChangeScene("s2");
+        Do("click " + G + "s2/Pot");
+        Assert.True(Shown(G + "s2/Pot/ValveClose") && !Go(G + "s4/Water").activeSelf && !Shown(G + "s2/Blood"));
+        Do("click " + G + "s2/Pot");
+        Assert.True(Shown(G + "s2/Pot/ValveOpen") && Go(G + "s4/Water").activeSelf);
+    }
+
+    [Fact]
+    public void BathtubFillsTheCupOnlyAfterTheWaterRuns()
+    {
+        Do("click Canvas/StartPanel/NewGame");
+        Give(1007);
+        ScenesManager.Instance.ChangeScene("s2");
+        Equip(1007);
+        Do("click " + G + "s2/Bathtub");
+        Assert.Equal(1007, Current());
+        Do("click " + G + "s2/Tap");
+        Assert.Contains("sound: water", Said("click " + G + "s2/Bathtub"));
+        Assert.Equal(1008, Current());
+        Assert.Equal("1008,", PlayerPrefs.GetString("Itemlist"));
+    }
+
+    [Fact]
+    public void BoxHidesItsLidWhileHeldAndOpensWithTheScrewdriver()
+    {
+        Do("click Canvas/StartPanel/NewGame");
+        ScenesManager.Instance.ChangeScene("s2");
+        Do("press " + G + "s2/Box");
+        Assert.False(Shown(G + "s2/Box/Lid"));
+        Assert.Equal("The lid will not come off by hand.", Get<Text>("Canvas/Dialog/Text").text);
+        Assert.Contains("sound: mistake", Said("release " + G + "s2/Box"));
+        Assert.True(Shown(G + "s2/Box/Lid") && !Shown(G + "s2/LighterPick"));
+        Give(1003);
+        Equip(1003);
+        Do("press " + G + "s2/Box");
+        Assert.True(Shown(G + "s2/LighterPick") && Shown(G + "s2/Box/Lid"));
+    }
+
+    [Fact]
+    public void RecorderPlaysItsLinesWithInputBlockedThenOpens()
+    {
+        Do("click Canvas/StartPanel/NewGame", "click " + G + "s1/ToS3");
+        Assert.Contains("sound: audio", Said("click " + G + "s3/Recorder"));
+        Assert.True(Shown(G + "s3/Recorder/Playing"));
+        Assert.Equal("...is anyone there?", Get<Text>("Canvas/Dialog/Text").text);
+        Assert.Contains("input is blocked", Said("wait 1.8", "click " + G + "s3/Cover"));
+        Assert.Equal("The numbers are on the clock.", Get<Text>("Canvas/Dialog/Text").text);
+        Do("wait 1.8");
+        Assert.Equal("Don't look behind you.", Get<Text>("Canvas/Dialog/Text").text);
+        Assert.Contains("sound: 互动音07", Said("wait 1.8"));
+        Assert.True(Shown(G + "s3/DVPick"));
+        Assert.Contains("sound: open", Said("click " + G + "s3/Cover"));
+        Assert.False(Shown(G + "s3/Cover"));
+    }
 }
