@@ -265,4 +265,129 @@ public class GameTests : Play
         Assert.Contains("sound: open", Said("click " + G + "s3/Cover"));
         Assert.False(Shown(G + "s3/Cover"));
     }
+
+    [Fact]
+    public void NightVisionDarknessAndGlassRevealTheHoleForGood()
+    {
+        Do("click Canvas/StartPanel/NewGame", "click " + G + "s1/ToS3");
+        int told = 0;
+        DVMask.Instance.OnDVEquip += () => told++;
+        Give(1010, 1001);
+        Do("click Canvas/Knapsack/Equip");
+        Assert.True(Shown("Canvas/DVMask") && Shown(G + "s3/Writing") && told == 1);
+        Assert.Equal(1, Get<CanvasGroup>(G + "s3/Writing").alpha);
+        Do("click Canvas/Knapsack/Up");
+        Assert.True(!Shown("Canvas/DVMask") && told == 2);
+        Assert.Equal(0, Get<CanvasGroup>(G + "s3/Writing").alpha);
+        DarkMask.Instance.Show();
+        Assert.Equal("dark", Get<Image>("Canvas/DarkMask").sprite.name);
+        Equip(1001);
+        Assert.Equal(0, Get<CanvasGroup>(G + "s3/Hole").alpha);
+        Equip(1010);
+        PlateTrigger.Instance.isComplete = true;
+        Assert.Contains("sound: 玻璃碎裂", Said("click Canvas/Knapsack/Up", "click Canvas/Knapsack/Equip"));
+        Assert.True(Shown(G + "s3/Hole/hole"));
+        Do("click Canvas/Knapsack/Up", "click " + G + "s3/ToS1", "click " + G + "s1/Switch");
+        Assert.Equal("light", Get<Image>("Canvas/DarkMask").sprite.name);
+        Assert.True(Go(G + "s3/Hole/hole").activeSelf);
+        Assert.Equal(1, Get<CanvasGroup>(G + "s3/Hole").alpha);
+    }
+
+    [Fact]
+    public void HintShowsOnceFadesAndDarkHintFollowsTheDarkness()
+    {
+        Do("click Canvas/StartPanel/NewGame");
+        output.GetStringBuilder().Clear();
+        ScenesManager.Instance.ChangeScene("s2");
+        Assert.Contains("sound: 心跳", output.ToString());
+        Do("wait 1.9");
+        Assert.Equal(1, PlayerPrefs.GetInt("BlackShadow1"));
+        Assert.Equal(0, Get<CanvasGroup>(G + "s2/DarkHint").alpha);
+        Do("wait 0.2");
+        Assert.True(Get<CanvasGroup>(G + "s2/Hint").alpha < 1);
+        Do("wait 0.5");
+        Assert.False(Shown(G + "s2/Hint"));
+        DarkMask.Instance.Show();
+        Assert.Equal(1, Get<CanvasGroup>(G + "s2/DarkHint").alpha);
+        DarkMask.Instance.Show();
+        Assert.Equal(0, Get<CanvasGroup>(G + "s2/DarkHint").alpha);
+        ScenesManager.Instance.ChangeScene("s1");
+        output.GetStringBuilder().Clear();
+        ScenesManager.Instance.ChangeScene("s2");
+        Assert.DoesNotContain("sound: 心跳", output.ToString());
+        Assert.False(Shown(G + "s2/Hint"));
+    }
+
+    [Fact]
+    public void EndingPlaysThreeFramesThenReturnsToTheStartPanelAndUnlocksTheCollection()
+    {
+        Do("click Canvas/StartPanel/NewGame");
+        ScenesManager.Instance.ChangeScene("s3");
+        Go(G + "s3/Hole/hole").SetActive(true);
+        var said = Said("click " + G + "s3/Hole/hole/Exit");
+        Assert.Contains("sound: 心跳", said);
+        Assert.Equal("end1", Get<Image>("Canvas/EndAnimation").sprite.name);
+        Assert.True(UIManager.Instance.IsGetCollection(0) && !UIManager.Instance.IsGetCollection(1));
+        Do("wait 1");
+        Assert.Equal(1, Get<CanvasGroup>("Canvas/BlackMask").alpha);
+        Do("wait 2.5");
+        Assert.Equal("end2", Get<Image>("Canvas/EndAnimation").sprite.name);
+        Assert.Contains("sound: 惊悚音效", Said("wait 2.5"));
+        Assert.Equal("end3", Get<Image>("Canvas/EndAnimation").sprite.name);
+        said = Said("wait 3");
+        Assert.Contains("sound: music (loop)", said);
+        Assert.Contains("ad: interstitial", said);
+        Assert.True(Get<CanvasGroup>("Canvas/StartPanel").alpha == 1 && !Shown("Canvas/EndAnimation"));
+    }
+
+    [Fact]
+    public void SystemPanelMutesAndResetStartsANewGameKeepingTheCollection()
+    {
+        Do("click Canvas/StartPanel/NewGame", "click " + G + "Home", "click Canvas/SystemPanel/musicBg");
+        Assert.True(Shown("Canvas/SystemPanel/musicBg/close"));
+        Assert.DoesNotContain("sound: music", Said("click Canvas/SystemPanel/Back"));
+        Assert.Equal(1, Get<CanvasGroup>("Canvas/StartPanel").alpha);
+        Assert.Contains("sound: click", Said("click Canvas/StartPanel/System", "click Canvas/SystemPanel/audioBg"));
+        Assert.True(Shown("Canvas/SystemPanel/audioBg/close"));
+        Assert.DoesNotContain("sound", Said("click Canvas/SystemPanel/Shop"));
+        Assert.Equal(1, Get<CanvasGroup>("Canvas/ShopPanel").alpha);
+        Do("click Canvas/ShopPanel/Close", "click Canvas/SystemPanel/Exit");
+        Assert.Equal(0, Get<CanvasGroup>("Canvas/SystemPanel").alpha);
+        Give(1001);
+        UIManager.Instance.UnlockCollection(1);
+        var oldGame = Go(G + "s1");
+        Do("click Canvas/StartPanel/System", "click Canvas/SystemPanel/Reset");
+        Assert.True(oldGame == null && Shown(G + "s1"));
+        Assert.Equal(0, Go("Canvas/Knapsack/ItemBg").transform.childCount);
+        Assert.True(Shown("Canvas/StartPanel/NewGame") && !Shown("Canvas/StartPanel/Continue"));
+        Assert.Equal(0, PlayerPrefs.GetInt("hasSave"));
+        Assert.Equal(2, PlayerPrefs.GetInt("Collection"));
+        Do("click Canvas/StartPanel/NewGame", "click " + G + "s1/CupPick");
+        Assert.Equal(1007, Current());
+    }
+
+    [Fact]
+    public void RewardVideosFromShopStartAndUIManagerEachGiveTwoTips()
+    {
+        Do("wait 1");
+        Do("click Canvas/StartPanel/Ads", "wait 0.1");
+        Assert.Equal("2", Get<Text>("Canvas/ShopPanel/TipsCount").text);
+        Do("click Canvas/StartPanel/Shop", "click Canvas/ShopPanel/Ads", "wait 0.1", "click Canvas/UIManager/Reward", "wait 0.1");
+        Assert.Equal(6, GameManager.Instance.tipsCount);
+        Assert.Equal(6, PlayerPrefs.GetInt("tipsCount"));
+    }
+
+    [Fact]
+    public void CollectionPanelsOpenFromTheStartPanel()
+    {
+        UIManager.Instance.UnlockCollection(1);
+        UIManager.Instance.UnlockCollection(-1);
+        Do("click Canvas/StartPanel/Collection");
+        Assert.True(Get<CanvasGroup>("Canvas/CollectionPanel").alpha == 1 && Get<CanvasGroup>("Canvas/StartPanel").alpha == 0);
+        Assert.True(Shown("Canvas/CollectionPanel/Piece1") && !Shown("Canvas/CollectionPanel/Piece0"));
+        Assert.False(UIManager.Instance.IsGetCollection(-1));
+        UIManager.Instance.ChangeShowPanel("StartPanel");
+        Do("click Canvas/StartPanel/Collection2");
+        Assert.Equal(1, Get<CanvasGroup>("Canvas/CollectionPanel2").alpha);
+    }
 }
