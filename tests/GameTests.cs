@@ -390,4 +390,47 @@ public class GameTests : Play
         Do("click Canvas/StartPanel/Collection2");
         Assert.Equal(1, Get<CanvasGroup>("Canvas/CollectionPanel2").alpha);
     }
+
+    [Fact]
+    public void AdsLoadOnScheduleAnswerThroughTheirCallbacksAndSplashReloadsTheScene()
+    {
+        Assert.Contains("ad: no reward video loaded", Said("click GDT/Reward"));
+        var said = Said("wait 0.5");
+        Assert.Contains("ad: Init_Banner600_90", said);
+        Assert.DoesNotContain("ad: Init_Interaction", said);
+        Assert.Contains("ad: Init_Interaction", Said("wait 0.3"));
+        Assert.Contains("ad: Init_HRewardVideo", Said("wait 0.2"));
+        Assert.Contains("ad: reward video shown", Said("click GDT/Reward"));
+        Assert.Contains("ad: interstitial shown", Said("click GDT/Interstitial"));
+        Assert.Contains("ad: native ad shown", Said("click GDT/Native"));
+        Assert.Contains("ad: BannerloadExpressAd_600_90", Said("click AdmobInterface/Banner"));
+        Assert.Contains("ad: OkFKInformation", Said("click AdmobInterface/Information"));
+        var admob = AdmobInterface.instance;
+        var startPanel = Go("Canvas/StartPanel");
+        Assert.Contains("ad: Splash", Said("click AdmobInterface/Splash"));
+        Do("wait 0.1");
+        Assert.True(startPanel == null && Shown("Canvas/StartPanel"));
+        Assert.Same(admob, AdmobInterface.instance);
+        Assert.Single(EngineHost.Roots, t => t.name == "AdmobInterface");
+        Do("click Canvas/StartPanel/Ads", "wait 0.1");
+        Assert.Equal(2, GameManager.Instance.tipsCount);
+    }
+
+    [Fact]
+    public void DecorationsBlinkTurnAndTheRadioKeepsItsSong()
+    {
+        var fan = Go(G + "s1/Fan").transform;
+        float turned = fan.rotation.eulerAngles.z;
+        Do("click Canvas/StartPanel/NewGame", "wait 0.48");
+        Assert.Equal(turned + 45, fan.rotation.eulerAngles.z, 0);
+        ScenesManager.Instance.ChangeScene("s4");
+        Do("wait 0.5");
+        Assert.InRange(Get<Image>(G + "s4/Title").color.a, 0.4f, 0.6f);
+        Do("wait 1");
+        Assert.InRange(Get<Image>(G + "s4/Title").color.a, 0.4f, 0.6f);
+        Do("click " + G + "s4/Radio/Song0");
+        Relaunch();
+        ScenesManager.Instance.ChangeScene("s4");
+        Assert.True(Shown(G + "s4/Radio/Song1") && !Shown(G + "s4/Radio/Song0"));
+    }
 }
