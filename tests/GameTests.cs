@@ -406,6 +406,10 @@ public class GameTests : Play
         Assert.Contains("ad: BannerloadExpressAd_600_90", Said("click AdmobInterface/Banner"));
         Assert.Contains("ad: OkFKInformation", Said("click AdmobInterface/Information"));
         var admob = AdmobInterface.instance;
+        System.Action first = () => { }, second = () => { };
+        admob.RegisterEvent(first, first);
+        admob.RegisterEvent(second, null);
+        Assert.True(admob.OnCompletedRewardVideo == second && admob.OnFailedRewardVideo == null);
         var startPanel = Go("Canvas/StartPanel");
         Assert.Contains("ad: Splash", Said("click AdmobInterface/Splash"));
         Do("wait 0.1");
@@ -432,5 +436,14 @@ public class GameTests : Play
         Relaunch();
         ScenesManager.Instance.ChangeScene("s4");
         Assert.True(Shown(G + "s4/Radio/Song1") && !Shown(G + "s4/Radio/Song0"));
+    }
+
+    [Fact]
+    public void TheStartAnswersUnknownPathsCommandsAndKeysWithALine()
+    {
+        Assert.StartsWith("nothing happens: no object at", Said("click Canvas/Nowhere"));
+        Assert.StartsWith("unknown command", Said("jump"));
+        Assert.StartsWith("no key", Said("key Banana"));
+        Assert.StartsWith("wait takes", Said("wait soon"));
     }
 }
