@@ -345,7 +345,8 @@ public class GameTests : Play
     {
         Do("click Canvas/StartPanel/NewGame", "click " + G + "Home", "click Canvas/SystemPanel/musicBg");
         Assert.True(Shown("Canvas/SystemPanel/musicBg/close"));
-        Assert.DoesNotContain("sound: music", Said("click Canvas/SystemPanel/Back"));
+        Assert.True(Get<AudioSource>("AudioManager").mute);
+        Do("click Canvas/SystemPanel/Back");
         Assert.Equal(1, Get<CanvasGroup>("Canvas/StartPanel").alpha);
         Assert.Contains("sound: click", Said("click Canvas/StartPanel/System", "click Canvas/SystemPanel/audioBg"));
         Assert.True(Shown("Canvas/SystemPanel/audioBg/close"));
