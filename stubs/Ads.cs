@@ -74,40 +74,32 @@ public static class GDTAdsMgr
         var callback = new NativeExpressCallback(listener);
         for (int index = 0; index < 2; index++)
         {
-            if (sdkStarted && camera != null)
-            {
-                callback.OnAdReady(index);
-            }
-            else
-            {
-                callback.OnAdError(index);
-            }
+            int slot = index;
+            Answer(sdkStarted && camera != null, () => callback.OnAdReady(slot), () => callback.OnAdError(slot));
         }
     }
 
     public static void LoadRewardVideo()
     {
         var callback = new RewardVideoCallback(listener);
-        if (sdkStarted)
-        {
-            callback.OnAdReady();
-        }
-        else
-        {
-            callback.OnAdError();
-        }
+        Answer(sdkStarted, callback.OnAdReady, callback.OnAdError);
     }
 
     public static void LoadUnifiedInterstitial()
     {
         var callback = new UnifiedInterstitialback(listener);
-        if (sdkStarted)
+        Answer(sdkStarted, callback.OnAdReady, callback.OnAdError);
+    }
+
+    static void Answer(bool loaded, Action ready, Action error)
+    {
+        if (loaded)
         {
-            callback.OnAdReady();
+            ready();
         }
         else
         {
-            callback.OnAdError();
+            error();
         }
     }
 

@@ -84,9 +84,7 @@ namespace UnityEngine.EventSystems
     {
         public enum InputButton
         {
-            Left,
-            Right,
-            Middle
+            Left
         }
 
         public InputButton button = InputButton.Left;

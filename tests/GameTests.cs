@@ -326,6 +326,7 @@ public class GameTests : Play
         Go(G + "s3/Hole/hole").SetActive(true);
         var said = Said("click " + G + "s3/Hole/hole/Exit");
         Assert.Contains("sound: 心跳", said);
+        Assert.Contains("sound: music stopped", said);
         Assert.Equal("end1", Get<Image>("Canvas/EndAnimation").sprite.name);
         Assert.True(UIManager.Instance.IsGetCollection(0) && !UIManager.Instance.IsGetCollection(1));
         Do("wait 1");
