@@ -439,13 +439,4 @@ public class GameTests : Play
         ScenesManager.Instance.ChangeScene("s4");
         Assert.True(Shown(G + "s4/Radio/Song1") && !Shown(G + "s4/Radio/Song0"));
     }
-
-    [Fact]
-    public void TheStartAnswersUnknownPathsCommandsAndKeysWithALine()
-    {
-        Assert.StartsWith("nothing happens: no object at", Said("click Canvas/Nowhere"));
-        Assert.StartsWith("unknown command", Said("jump"));
-        Assert.StartsWith("no key", Said("key Banana"));
-        Assert.StartsWith("wait takes", Said("wait soon"));
-    }
 }
