@@ -16,6 +16,10 @@ public class BaseBlackShadow : MonoBehaviour
     public int blackShadowSaveID;
 
     CanvasGroup cg;
+    /// <summary>
+    /// Set at the end of Awake; the call from Awake leaves the sound, save and fade to OnEnable.
+    /// </summary>
+    bool isAwake;
 
     private void Awake()
     {
@@ -35,6 +39,7 @@ public class BaseBlackShadow : MonoBehaviour
             // Called once right away so the initial alpha matches the current dark state.
             OnDark();
         }
+        isAwake = true;
     }
 
     private void OnEnable()
@@ -64,6 +69,11 @@ public class BaseBlackShadow : MonoBehaviour
             if (!hasShow)
             {
                 Show();
+                // Darkness falling on a hint that is already up shows it as OnEnable would.
+                if (isAwake && gameObject.activeInHierarchy)
+                {
+                    ShowDarkShadow();
+                }
             }
         }
         else

@@ -230,7 +230,8 @@ public class Knapsack : MonoBehaviour
         string str = "";
         if (itemList.Count == 0)
         {
-
+            // An empty list is stored too, so items used up do not come back on the next load.
+            PlayerPrefs.SetString("Itemlist", str);
             return;
         }
         foreach (var item in itemList)

@@ -94,6 +94,12 @@ public class GameTests : Play
         Assert.True(Knapsack.Instance.UserAndDestory(1004));
         Assert.Equal(1007, Current());
         Assert.Equal("1007,1001,", PlayerPrefs.GetString("Itemlist"));
+        Do("click Canvas/Knapsack/Equip");
+        Knapsack.Instance.UserAndDestory(1007);
+        Do("click Canvas/Knapsack/Equip");
+        Assert.True(Knapsack.Instance.UserAndDestory(1001));
+        Assert.Equal("", PlayerPrefs.GetString("Itemlist"));
+        Give(1001);
         Do("key K");
         Assert.Equal("", PlayerPrefs.GetString("Itemlist"));
         Assert.Equal(0, PlayerPrefs.GetInt("hasSave"));
