@@ -12,7 +12,7 @@ public class Dialog : MonoSingleton<Dialog>
 
     public void ShowDialogByKey(string key)
     {
-        text.text = LocalizationManager.Intance.GetValue(key);
+        text.text = LocalizationManager.Instance.GetValue(key);
         text.gameObject.SetActive(true);
         // A newer line replaces the one showing and gets the full time.
         StopAllCoroutines();

@@ -45,7 +45,7 @@ public class Knapsack : MonoBehaviour
         }
 
         
-        LocalizationManager.Intance.SetFont(nameText);
+        LocalizationManager.Instance.SetFont(nameText);
         isStart = true;
     }
     void Update()
@@ -151,7 +151,7 @@ public class Knapsack : MonoBehaviour
     /// </summary>
     IEnumerator ShowNameText(string key)
     {
-        var text = LocalizationManager.Intance.GetValue(key);
+        var text = LocalizationManager.Instance.GetValue(key);
         nameText.text = text;
         nameText.color = textColor;
         nameText.gameObject.SetActive(true);

@@ -7,13 +7,13 @@ using UnityEngine.UI;
 /// </summary>
 public class LocalizationManager : MonoBehaviour
 {
-    public static LocalizationManager Intance;
+    public static LocalizationManager Instance;
     public Font font;
     Dictionary<string, string> lines = new Dictionary<string, string>();
 
     private void Awake()
     {
-        Intance = this;
+        Instance = this;
         foreach (var line in Resources.Load<TextAsset>("Localization").text.Split('\n'))
         {
             int i = line.IndexOf('=');

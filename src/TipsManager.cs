@@ -10,6 +10,6 @@ public class TipsManager : MonoSingleton<TipsManager>
 
     public void SetTipsById(int id)
     {
-        tipsText.text = LocalizationManager.Intance.GetValue("Tips" + id);
+        tipsText.text = LocalizationManager.Instance.GetValue("Tips" + id);
     }
 }
