@@ -13,7 +13,7 @@ public class Audio1Trigger : SimpleTrigger, IPointerDownHandler, IPointerUpHandl
     {
         if (eventData.button == PointerEventData.InputButton.Left)
         {
-            if (Knapsack.Instance.UserItem(ID))
+            if (Knapsack.Instance.UseItem(ID))
             {
                 OnOpen();
             }

@@ -14,7 +14,7 @@ public class BathtubTrigger : BaseTrigger
     {
         if (haswater)
         {
-            if (Knapsack.Instance.UserAndDestory(ID))
+            if (Knapsack.Instance.UseAndDestroy(ID))
             {
                 // Consumes item ID and grants item 1008 in its place.
                 Knapsack.Instance.GetItemByID(1008);

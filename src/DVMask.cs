@@ -21,7 +21,7 @@ public class DVMask : MonoBehaviour
     /// </summary>
     public void ShowDV()
     {
-        if (Knapsack.Instance.UserItem(ID))
+        if (Knapsack.Instance.UseItem(ID))
         {
             gameObject.SetActive(true);
 

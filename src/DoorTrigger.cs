@@ -17,7 +17,7 @@ public class DoorTrigger : SimpleTrigger
             }
         }
 
-        if (Knapsack.Instance.UserItem(ID))
+        if (Knapsack.Instance.UseItem(ID))
         {
             OnOpen();
         }

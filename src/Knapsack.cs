@@ -16,7 +16,7 @@ public class Knapsack : MonoBehaviour
     public GameObject itemUIPrefab;
 
     /// <summary>
-    /// True while the current item is selected; UserItem only matches when this is set.
+    /// True while the current item is selected; UseItem only matches when this is set.
     /// </summary>
     bool isClick;
     List<ItemUI> itemList = new List<ItemUI>();
@@ -168,7 +168,7 @@ public class Knapsack : MonoBehaviour
     /// The next item, wrapping to the first, is chosen before removal, while the current index is
     /// still valid.
     /// </summary>
-    public void DestoryCurItem()
+    public void DestroyCurItem()
     {
         var temp = curItem;
         isClick = false;
@@ -191,7 +191,7 @@ public class Knapsack : MonoBehaviour
         SaveItemlist();
     }
 
-    public bool UserItem(int id)
+    public bool UseItem(int id)
     {
         if (isClick)
         {
@@ -211,11 +211,11 @@ public class Knapsack : MonoBehaviour
         }
     }
 
-    public bool UserAndDestory(int id)
+    public bool UseAndDestroy(int id)
     {
-        if (UserItem(id))
+        if (UseItem(id))
         {
-            DestoryCurItem();
+            DestroyCurItem();
             return true;
         }
 

@@ -44,7 +44,7 @@ public class PlateTrigger : BaseTrigger
     protected override void OnClick()
     {
         // Placing the glass consumes item 1010; removing it later returns one.
-        if (Knapsack.Instance.UserAndDestory(1010))
+        if (Knapsack.Instance.UseAndDestroy(1010))
         {
             glass.SetActive(true);
             AudioManager.Instance.GetPlayByAudioClip(Clip);
@@ -55,7 +55,7 @@ public class PlateTrigger : BaseTrigger
             if (candleClose.activeSelf)
             {
                 // Item 1005 is used but not consumed; lighting also reveals darkShadow3.
-                if (Knapsack.Instance.UserItem(1005))
+                if (Knapsack.Instance.UseItem(1005))
                 {
                     darkShadow3.SetActive(true);
                     candleClose.SetActive(false);
@@ -65,7 +65,7 @@ public class PlateTrigger : BaseTrigger
             }
             else
             {
-                if (Knapsack.Instance.UserAndDestory(1004))
+                if (Knapsack.Instance.UseAndDestroy(1004))
                 {
                     candleClose.SetActive(true);
                     AudioManager.Instance.GetPlayByAudioClip(Clip);
