@@ -27,8 +27,7 @@ public class ItemUI : MonoBehaviour
     }
     public void SetId(int id)
     {
-        var item = ItemManager._instance.GetItem(id);
-        this.item = item;
+        item = ItemManager._instance.GetItem(id);
         this.id = id;
         ItemImage.sprite = Resources.Load<Sprite>("Sprites/" + item.Icon);
     }

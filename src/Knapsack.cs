@@ -123,24 +123,24 @@ public class Knapsack : MonoBehaviour
     public void GetItemByID(int id)
     {
         var item = Instantiate(itemUIPrefab, itemBg, false);
-        var tem = item.GetComponent<ItemUI>();
+        var itemUI = item.GetComponent<ItemUI>();
 
-        tem.SetId(id);
+        itemUI.SetId(id);
 
-        itemList.Add(tem);
+        itemList.Add(itemUI);
         if (curItem != null)
         {
             curItem.HideOutLine();
             curItem.gameObject.SetActive(false);
         }
-        curItem = tem;
+        curItem = itemUI;
         isClick = false;
         // Four yoyo loops of 0.2 s give a 0.8 s pulse. An even loop count ends back at the
         // starting scale.
         item.transform.DOScale(0.75f, 0.2f).SetLoops(4, LoopType.Yoyo);
         // Stopping first means only one name fade runs at a time.
         StopAllCoroutines();
-        StartCoroutine(ShowNameText(tem.item.nameKey));
+        StartCoroutine(ShowNameText(itemUI.item.nameKey));
         SaveItemlist();
         
     }
@@ -151,8 +151,7 @@ public class Knapsack : MonoBehaviour
     /// </summary>
     IEnumerator ShowNameText(string key)
     {
-        var text = LocalizationManager.Instance.GetValue(key);
-        nameText.text = text;
+        nameText.text = LocalizationManager.Instance.GetValue(key);
         nameText.color = textColor;
         nameText.gameObject.SetActive(true);
         yield return new WaitForSeconds(1);
