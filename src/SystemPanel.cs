@@ -8,7 +8,7 @@ public class SystemPanel : BasePanel
     /// toggled from this panel.
     /// </summary>
     bool hasAudio = true;
-    bool hasMuis = true;
+    bool hasMusic = true;
     public GameObject Gameperfab;
     GameObject audioCloseImage;
     GameObject musicCloseImage;
@@ -26,8 +26,8 @@ public class SystemPanel : BasePanel
     {
         AudioManager.Instance.GetPlayByName("click");
         AudioManager.Instance.SetMuteMusic();
-        hasMuis = !hasMuis;
-        if (hasMuis)
+        hasMusic = !hasMusic;
+        if (hasMusic)
         {
 
             musicCloseImage.SetActive(false);
