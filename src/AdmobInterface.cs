@@ -118,9 +118,9 @@ public class AdmobInterface : MonoBehaviour
     /// ttadManager must be assigned in the inspector. The action is stored there and run by its
     /// TestBackCall.
     /// </summary>
-    public void ShowRewardVideo(System.Action mback)
+    public void ShowRewardVideo(System.Action backCall)
     {
-        ttadManager.ShowRewardADClick(mback);
+        ttadManager.ShowRewardADClick(backCall);
     }
 
     Coroutine maskCoroutine;
