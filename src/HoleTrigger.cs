@@ -35,23 +35,23 @@ public class HoleTrigger : MonoBehaviour
     /// </summary>
     private void OnDVEquip()
     {
-        bool b = true;
+        bool canShow = true;
 
         if (needDV && !DVMask.Instance.IsDV())
         {
-            b = false;
+            canShow = false;
         }
 
         if (needDark && !DarkMask.Instance.IsDark())
         {
-            b = false;
+            canShow = false;
         }
         if (needGlass && !PlateTrigger.Instance.isComplete)
         {
-            b = false;
+            canShow = false;
         }
 
-        if (b)
+        if (canShow)
         {
             Show();
             hole.SetActive(true);

@@ -119,16 +119,16 @@ public class HorologeNumberBox : BaseTrigger
 	/// </summary>
 	IEnumerator Check()
     {
-        bool b = true;
+        bool numsRight = true;
         for (int i = 0; i < numArray.Length; i++)
         {
             if (numArray[i] != rightNumArray[i])
             {
-                b = false;
+                numsRight = false;
                 break;
             }
         }
-        if (hourNum == rightHour && minuteNum == rightMinute && b)
+        if (hourNum == rightHour && minuteNum == rightMinute && numsRight)
         {
             // Blocks hand clicks during the one-second wait before opening.
             restTime = 2f;
