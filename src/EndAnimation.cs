@@ -51,7 +51,7 @@ public class EndAnimation : MonoBehaviour
         yield return new WaitForSeconds(3f);
         // Background music returns before the start panel is shown.
         AudioManager.Instance.PlayBG();
-        UIManager.Instance.ChangeShowPanel("StartPanel");
+        UIManager.Instance.ChangeShowPanel(UIManager.StartPanelName);
         AdmobInterface.instance.ShowInterstitialIE();
         // Deactivating here also ends this coroutine's object, ready for the next play.
         this.gameObject.SetActive(false);

@@ -79,7 +79,7 @@ public class ScenesManager : MonoBehaviour
         // Returning to the system panel hides the scene but keeps _curScenes, so OpenGameScene can
         // restore it.
         AudioManager.Instance.GetPlayByName("click");
-        UIManager.Instance.ShowPanelByName("SystemPanel");
+        UIManager.Instance.ShowPanelByName(UIManager.SystemPanelName);
         CloseGameScene();
         Debug.Log("home__________back!");
         AdmobInterface.instance.ShowInterstitialIE();

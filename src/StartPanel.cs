@@ -69,25 +69,25 @@ public class StartPanel : BasePanel
     public void ShowShop()
     {
         AudioManager.Instance.GetPlayByName("click");
-        UIManager.Instance.ShowPanelByName("ShopPanel");
+        UIManager.Instance.ShowPanelByName(UIManager.ShopPanelName);
     }
 
     public void ShowSystem()
     {
         AudioManager.Instance.GetPlayByName("click");
-        UIManager.Instance.ShowPanelByName("SystemPanel");
+        UIManager.Instance.ShowPanelByName(UIManager.SystemPanelName);
     }
 
     public void ShowCollection()
     {
         AudioManager.Instance.GetPlayByName("click");
-        UIManager.Instance.ChangeShowPanel("CollectionPanel");
+        UIManager.Instance.ChangeShowPanel(UIManager.CollectionPanelName);
     }
 
     public void ShowCollection2()
     {
         AudioManager.Instance.GetPlayByName("click");
-        UIManager.Instance.ChangeShowPanel("CollectionPanel2");
+        UIManager.Instance.ChangeShowPanel(UIManager.CollectionPanelName2);
     }
 
     //读取

@@ -59,7 +59,7 @@ public class SystemPanel : BasePanel
     {
 
         AudioManager.Instance.GetPlayByName("click");
-        UIManager.Instance.ChangeShowPanel("StartPanel");
+        UIManager.Instance.ChangeShowPanel(UIManager.StartPanelName);
         ScenesManager.Instance.CloseGameScene();
 
     }
@@ -67,7 +67,7 @@ public class SystemPanel : BasePanel
     public void ShowShop()
     {
         AudioManager.Instance.GetPlayByName("click");
-        UIManager.Instance.ShowPanelByName("ShopPanel");
+        UIManager.Instance.ShowPanelByName(UIManager.ShopPanelName);
     }
 
     public void ContinueGame()
@@ -96,7 +96,7 @@ public class SystemPanel : BasePanel
         // As first sibling under the root, the new game draws behind the UI panels.
         go.transform.SetAsFirstSibling();
         BlackMask.Instance.Show();
-        UIManager.Instance.ChangeShowPanel("StartPanel");
+        UIManager.Instance.ChangeShowPanel(UIManager.StartPanelName);
         // Turns Continue back into New Game. This assumes Continue was the button showing.
         UIManager.Instance.SwitchStartAndContinue();
         // Runs after DeleteAll, so whatever the collection panel writes is not wiped.
