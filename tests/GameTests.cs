@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One test a job, played through the start's scene with its typed commands.
+/// A test for each thing the game does, played through the start's scene with its typed commands.
 /// </summary>
 public class GameTests : Play
 {
