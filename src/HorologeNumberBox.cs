@@ -71,8 +71,7 @@ public class HorologeNumberBox : BaseTrigger
     public void OnClickNum0()
     {
         AudioManager.Instance.GetPlayByAudioClip(clickClip);
-        // Digits wrap at different limits: 0 to 1, 0 to 9, 0 to 3, 0 to 9, like the hours of 00 to
-        // 23 with 0 to 9 minutes.
+        // Digits wrap at different limits: 0 to 1, 0 to 9, 0 to 3, 0 to 9.
         numArray[0]++;
         numArray[0] = numArray[0] % 2;
         textArray[0].text = numArray[0].ToString();
